@@ -52,6 +52,10 @@ namespace DbTableToClass
             {
                 typeName = "byte";
             }
+            else if (typeName.Contains("bigint"))
+            {
+                typeName = "long";
+            }
             else if (typeName.Contains("int"))
             {
                 typeName = "int";
@@ -66,7 +70,7 @@ namespace DbTableToClass
             }
             else if (typeName.Contains("float"))
             {
-                typeName = "float";
+                typeName = "double";
             }
             else if (typeName.Contains("date"))
             {
